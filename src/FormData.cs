@@ -617,9 +617,6 @@ namespace Welvirex
                         fnt = new Font(sltnFnt, sltnFnt.Style | FontStyle.Bold);
 
                     richTextBox.SelectionFont = fnt;
-
-                    sltnFnt.Dispose();
-                    fnt.Dispose();
                 }
                 catch
                 {
@@ -643,9 +640,6 @@ namespace Welvirex
                         fnt = new Font(sltnFnt, sltnFnt.Style | FontStyle.Underline);
 
                     richTextBox.SelectionFont = fnt;
-
-                    sltnFnt.Dispose();
-                    fnt.Dispose();
                 }
                 catch
                 {
