@@ -10,15 +10,6 @@ namespace Welvirex.Tests
     /// <summary> One test for each job of the program, driven through FormMain and FormData </summary>
     public class JobTests : NoteTestBase
     {
-        private const string Id = "20260101000001";
-
-        private FormData StartWithNote(string tag = null)
-        {
-            WriteNote(tag ?? NoteTag(Id), "first note");
-            Start();
-            return Note(Id);
-        }
-
         [Fact]
         public void Start_BringsBackTheSavedNotes()
         {
@@ -41,13 +32,14 @@ namespace Welvirex.Tests
         }
 
         [Fact]
-        public void Start_WithNoNotes_OpensANewNoteWithItsFile()
+        public void Start_WithNoNotes_OpensANewNoteWithItsFile_AndLeavesOtherFilesAlone()
         {
+            File.WriteAllText(NoteFile("junk"), "not a note");
             Start();
 
             FormData note = Notes().Single();
             Assert.True(note.Visible);
-            Assert.Equal(new[] { (string)note.Tag }, NoteFiles());
+            Assert.Equal(new[] { "junk", (string)note.Tag }.OrderBy(n => n), NoteFiles().OrderBy(n => n));
         }
 
         [Fact]

@@ -61,6 +61,15 @@ namespace Welvirex.Tests
             return main;
         }
 
+        protected const string Id = "20260101000001";
+
+        protected FormData StartWithNote(string tag = null)
+        {
+            WriteNote(tag ?? NoteTag(Id), "first note");
+            Start();
+            return Note(Id);
+        }
+
         protected static FormData[] Notes() => Application.OpenForms.OfType<FormData>().ToArray();
 
         protected static FormData Note(string id) => Notes().Single(n => ((string)n.Tag).StartsWith(id));
