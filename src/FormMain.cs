@@ -69,7 +69,7 @@ namespace Welvirex
         /// <summary> 設定ファイル </summary>
         private string SettingFile => saveFldr + "\\setting.txt";
 
-        /// <summary> 表示されているメモ（非表示メモを含む） </summary>
+        /// <summary> 開いているメモ（非表示メモを含む） </summary>
         private FormData[] Memos => Application.OpenForms.OfType<FormData>().ToArray();
 
         #region フォームオブジェクトのイベントハンドラ
@@ -117,7 +117,6 @@ namespace Welvirex
             }
             if (cntMemo == 0) CreateNewMemo();
 
-            Opacity = 0;
             Visible = false;
         }
 
