@@ -78,8 +78,6 @@ namespace Welvirex.Tests
 
         protected static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
 
-        protected static void SetField(object target, string name, object value) => target.GetType().GetField(name, Any).SetValue(target, value);
-
         protected static object Call(object target, string name, params object[] args) => target.GetType().GetMethod(name, Any).Invoke(target, args);
 
         /// <summary> A click on a menu item or button of a form </summary>
