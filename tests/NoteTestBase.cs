@@ -53,12 +53,11 @@ namespace Welvirex.Tests
 
         protected string[] NoteFiles() => Directory.GetFiles(dir, "hatt*").Select(p => Path.GetFileName(p).Substring(4)).ToArray();
 
-        protected FormMain Start()
+        protected void Start()
         {
             main = new FormMain { saveFldr = dir };
             main.Show();
             Application.DoEvents();
-            return main;
         }
 
         protected const string Id = "20260101000001";
