@@ -133,6 +133,7 @@ namespace Welvirex
                     ingRtfLoad = true;
 
                     richTextBox.LoadFile(_mForm.saveFldr + "\\hatt" + (string)Tag, RichTextBoxStreamType.RichText);
+                    ingRtfLoad = false;
                     // Characters 39-41 of the tag hold the zoom times ten, so "015" restores a
                     // ZoomFactor of 1.5.
                     richTextBox.ZoomFactor = float.Parse(tag.Substring(39, 3)) / 10;
@@ -617,6 +618,7 @@ namespace Welvirex
                         fnt = new Font(sltnFnt, sltnFnt.Style | FontStyle.Bold);
 
                     richTextBox.SelectionFont = fnt;
+                    SaveOver();
                 }
                 catch
                 {
@@ -640,6 +642,7 @@ namespace Welvirex
                         fnt = new Font(sltnFnt, sltnFnt.Style | FontStyle.Underline);
 
                     richTextBox.SelectionFont = fnt;
+                    SaveOver();
                 }
                 catch
                 {
@@ -659,6 +662,9 @@ namespace Welvirex
                     richTextBox.SelectionColor = Color.Black;
                 else
                     richTextBox.SelectionColor = Color.Red;
+                SaveOver();
+                // Ctrl+Mの文字（改行）で選択文字列が置き換わらないようにする
+                e.SuppressKeyPress = true;
             }
         }
 

@@ -141,17 +141,30 @@ namespace Welvirex.Tests
             RichTextBox rtb = Rtb(note);
             rtb.Select(0, 5);
 
-            Call(note, "RichTextBox_KeyDown", rtb, new KeyEventArgs(Keys.Control | Keys.B));
-            Call(note, "RichTextBox_KeyDown", rtb, new KeyEventArgs(Keys.Control | Keys.U));
-            Call(note, "RichTextBox_KeyDown", rtb, new KeyEventArgs(Keys.Control | Keys.Shift | Keys.M));
-            Assert.True(rtb.SelectionFont.Bold);
-            Assert.True(rtb.SelectionFont.Underline);
-            Assert.Equal(Color.Red.ToArgb(), rtb.SelectionColor.ToArgb());
+            Press(rtb, Keys.Control, Keys.B, '\x02');
+            Assert.True(Saved(note).SelectionFont.Bold);
+            Press(rtb, Keys.Control, Keys.U, '\x15');
+            Assert.True(Saved(note).SelectionFont.Underline);
+            Press(rtb, Keys.Control | Keys.Shift, Keys.M, '\r');
+            Assert.Equal("first", rtb.SelectedText);
+            RichTextBox saved = Saved(note);
+            Assert.Equal("first note", saved.Text.TrimEnd());
+            Assert.True(saved.SelectionFont.Bold && saved.SelectionFont.Underline);
+            Assert.Equal(Color.Red.ToArgb(), saved.SelectionColor.ToArgb());
 
             rtb.Select(0, 8);
             AnswerMessage();
             Call(note, "RichTextBox_KeyDown", rtb, new KeyEventArgs(Keys.Control | Keys.B));
             Assert.Equal(new[] { "フォントの種類が混在している場合、\rこの操作は無効です。" }, messages);
+        }
+
+        /// <summary> The note's file read back, its first word selected </summary>
+        private RichTextBox Saved(FormData note)
+        {
+            RichTextBox saved = new RichTextBox();
+            saved.LoadFile(NoteFile(note.Tag), RichTextBoxStreamType.RichText);
+            saved.Select(0, 5);
+            return saved;
         }
 
         [Fact]

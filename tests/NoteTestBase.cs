@@ -99,6 +99,15 @@ namespace Welvirex.Tests
             state[0x11] = (byte)((keys & Keys.Control) != 0 ? 0x80 : 0);
         }
 
+        /// <summary> A key pressed in a control as the window system sends it: WM_KEYDOWN, then the character it makes (WM_CHAR) </summary>
+        protected static void Press(Control c, Keys modifiers, Keys key, char ch)
+        {
+            Hold(modifiers);
+            _ = Call(c, "WndProc", Message.Create(c.Handle, 0x0100, (IntPtr)key, IntPtr.Zero));
+            _ = Call(c, "WndProc", Message.Create(c.Handle, 0x0102, (IntPtr)ch, IntPtr.Zero));
+            Hold(Keys.None);
+        }
+
         /// <summary> Answers the next modal form of that class name, once it is shown </summary>
         protected void Answer(string formClass, Action<Form> act)
         {

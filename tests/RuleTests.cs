@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -43,6 +44,16 @@ namespace Welvirex.Tests
             Assert.False(Field<TextBox>(Note("20260101000003"), "lineAlmOn").Visible);
             Assert.DoesNotContain(Notes(), n => ((string)n.Tag).StartsWith("20260101000004"));
             Assert.Equal(4, NoteFiles().Length);
+        }
+
+        [Fact]
+        public void TheFirstKeyTypedAfterALoad_IsSaved()
+        {
+            FormData note = StartWithNote();
+
+            Press(Rtb(note), Keys.None, Keys.Z, 'Z');
+
+            Assert.Contains("firZst note", File.ReadAllText(NoteFile(note.Tag)));
         }
 
         [Fact]
