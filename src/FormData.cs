@@ -163,7 +163,7 @@ namespace Welvirex
                             var r = new Random();
                             // The delay is in milliseconds, plus up to 10 s of random spread. For
                             // example, 3600 s gives between 3,600,000 and 3,609,999 ms.
-                            TimerSetOn(((int)second * 1000) + r.Next(0, 10000));
+                            TimerSetOn((second * 1000) + r.Next(0, 10000));
                         }
                     }
                     // 曜日指定の場合
@@ -883,6 +883,18 @@ namespace Welvirex
         // タイマーイベント
         private void Timer_Tick(object sender, EventArgs e)
         {
+            string tag = (string)Tag;
+            // 指定の日時まで1分以上ある場合（タイマーの上限を超える日時）は残り時間で再設定する
+            if (tag[50] == '1')
+            {
+                double second = (DateTime.ParseExact(tag.Substring(51, 12) + "00", "yyyyMMddHHmmss", null) - DateTime.Now).TotalSeconds;
+                if (second >= 60)
+                {
+                    TimerSetOn(second * 1000);
+                    return;
+                }
+            }
+
             //アラーム停止中の場合
             if (_mForm.flgAlarmOff == true)
             {
@@ -955,11 +967,12 @@ namespace Welvirex
         /// アラームの次回分を設定
         /// </summary>
         /// <param name="valSecond">時間</param>
-        private void TimerSetOn(int valSecond)
+        private void TimerSetOn(double valSecond)
         {
             // The interval is in milliseconds even though the parameter is named for seconds.
-            // Every caller multiplies by 1000.
-            timer.Interval = valSecond;
+            // Every caller multiplies by 1000. A timer holds at most int.MaxValue ms (about
+            // 24.8 days); a later one-time alarm is set on again by Timer_Tick.
+            timer.Interval = (int)Math.Min(valSecond, int.MaxValue);
             timer.Enabled = true;
             // The thin black strip along the bottom edge of the note shows that an alarm is
             // pending.
@@ -989,7 +1002,7 @@ namespace Welvirex
                     //次回アラームまでの秒数でタイマーを設定
                     double secound = double.Parse(f.StrIntrval);
                     Random r = new Random();
-                    TimerSetOn(((int)secound * 1000) + r.Next(0, 1000));
+                    TimerSetOn((secound * 1000) + r.Next(0, 1000));
                     // A "W" at character 7 of StrDate marks a weekly alarm, stored as type "2".
                     // Anything else is stored as type "1" for a fixed date. StrDate fills
                     // characters 51 onward.

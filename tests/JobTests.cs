@@ -306,7 +306,7 @@ namespace Welvirex.Tests
         [Fact]
         public void AnAlarmGoingOff_BringsTheNoteToTheCentreOnTop_UnlessHeld()
         {
-            FormData note = StartWithNote(NoteTag(Id, "1" + DateTime.Now.AddHours(1).ToString("yyyyMMddHHmm")));
+            FormData note = StartWithNote(NoteTag(Id, "1" + DateTime.Now.ToString("yyyyMMddHHmm")));
             Timer timer = Field<Timer>(note, "timer");
 
             main.flgAlarmOff = true;
@@ -330,7 +330,7 @@ namespace Welvirex.Tests
         [Fact]
         public void ClosingARingingNote_ClearsAOneTimeAlarmAndPutsTheNoteBack()
         {
-            FormData note = StartWithNote(NoteTag(Id, "1" + DateTime.Now.AddHours(1).ToString("yyyyMMddHHmm")));
+            FormData note = StartWithNote(NoteTag(Id, "1" + DateTime.Now.ToString("yyyyMMddHHmm")));
             Call(note, "Timer_Tick", Field<Timer>(note, "timer"), EventArgs.Empty);
             Answer("FormSnzSet", f => Click(f, "btnThisClose"));
 

@@ -72,6 +72,31 @@ namespace Welvirex.Tests
         }
 
         [Fact]
+        public void AOneTimeAlarmBeyondTheTimersReach_WaitsAtTheCapForItsDay()
+        {
+            FormData note = StartWithNote(NoteTag(Id, Once(DateTime.Now.AddDays(40))));
+            Timer timer = AlarmTimer(note);
+            Assert.True(timer.Enabled);
+            Assert.Equal(int.MaxValue, timer.Interval);
+
+            Call(note, "Timer_Tick", timer, EventArgs.Empty);
+            Assert.Equal(new Point(120, 80), note.Location);
+            Assert.False(note.TopMost);
+            Assert.True(timer.Enabled);
+            Assert.False(main.ingPupOrDlg);
+
+            DateTime yearOn = DateTime.Now.AddYears(1);
+            Answer("FormArmSet", f =>
+            {
+                Field<DateTimePicker>(f, "dateTimePicker1").Value = Field<DateTimePicker>(f, "dateTimePicker2").Value = yearOn;
+                Click(f, "btnSaveClose");
+            });
+            Click(note, "ctmItmSetArarm");
+            Assert.Equal(Once(yearOn), ((string)note.Tag).Substring(50, 13));
+            Assert.Equal(int.MaxValue, timer.Interval);
+        }
+
+        [Fact]
         public void TheAlarmDialog_RefusesAPastTime_UnderAMinute_AndNoWeekday()
         {
             FormData note = StartWithNote();
@@ -130,7 +155,7 @@ namespace Welvirex.Tests
         [Fact]
         public void SnoozingARingingNote_SetsTheTimerAndKeepsTheAlarm()
         {
-            string alarm = Once(DateTime.Now.AddHours(1));
+            string alarm = Once(DateTime.Now);
             FormData note = Ring(alarm);
             Answer("FormSnzSet", f => Click(f, "btnSetSnooze"));
 
@@ -145,7 +170,7 @@ namespace Welvirex.Tests
         [Fact]
         public void ARingingNotesAlarmButton_ClearsTheOneTimeAlarmAndOpensTheAlarmDialog()
         {
-            FormData note = Ring(Once(DateTime.Now.AddHours(1)));
+            FormData note = Ring(Once(DateTime.Now));
             bool opened = false;
             Answer("FormSnzSet", f => Click(f, "btnSetArarm"));
             Answer("FormArmSet", f =>
@@ -164,7 +189,7 @@ namespace Welvirex.Tests
         [Fact]
         public void DeletingARingingNote_AsksFirst_ThenRemovesItsFile()
         {
-            FormData note = Ring(Once(DateTime.Now.AddHours(1)));
+            FormData note = Ring(Once(DateTime.Now));
             Answer("FormSnzSet", f => Click(f, "btnDelThis"));
             AnswerMessage();
 
