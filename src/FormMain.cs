@@ -109,7 +109,8 @@ namespace Welvirex
                         Tag = tag
                     };
                     f.Show();
-                    cntMemo++;
+                    // 表示するメモのみ数える（非表示メモだけなら新しいメモを開く）
+                    if (!tag.EndsWith("_")) cntMemo++;
                 }
                 catch (FormatException)
                 {

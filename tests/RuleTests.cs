@@ -47,6 +47,17 @@ namespace Welvirex.Tests
         }
 
         [Fact]
+        public void AStartWithOnlyHiddenNotes_OpensANewNote_AndLeavesTheHiddenOneHidden()
+        {
+            FormData hidden = StartWithNote(NoteTag(Id, hidden: "_"));
+
+            Assert.False(hidden.Visible);
+            Assert.True(Notes().Single(n => n != hidden).Visible);
+            Assert.Contains(NoteTag(Id, hidden: "_"), NoteFiles());
+            Assert.Equal(2, NoteFiles().Length);
+        }
+
+        [Fact]
         public void TheFirstKeyTypedAfterALoad_IsSaved()
         {
             FormData note = StartWithNote();
