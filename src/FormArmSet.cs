@@ -306,12 +306,18 @@ namespace Welvirex
         private void dateTimePicker_MouseEnter(object sender, EventArgs e)
         {
             DateTimePicker dtp = (DateTimePicker)sender;
-            dtp.Font = new Font(dtp.Font, FontStyle.Bold);
+            Font oldFont = dtp.Font;
+            dtp.Font = new Font(oldFont, FontStyle.Bold);
+            // 置き換えたフォントを解放する
+            if (dtp.Font != oldFont) oldFont.Dispose();
         }
         private void dateTimePicker_MouseLeave(object sender, EventArgs e)
         {
             DateTimePicker dtp = (DateTimePicker)sender;
-            dtp.Font = new Font(dtp.Font, FontStyle.Regular);
+            Font oldFont = dtp.Font;
+            dtp.Font = new Font(oldFont, FontStyle.Regular);
+            // 置き換えたフォントを解放する
+            if (dtp.Font != oldFont) oldFont.Dispose();
         }
 
         protected override void Dispose(bool disposing)
