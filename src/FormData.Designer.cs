@@ -32,7 +32,7 @@ namespace Welvirex
             this.ctmMnuRightClick = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ctmItmNewMemo = new System.Windows.Forms.ToolStripMenuItem();
             this.ctmSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.ctmItmSetArarm = new System.Windows.Forms.ToolStripMenuItem();
+            this.ctmItmSetAlarm = new System.Windows.Forms.ToolStripMenuItem();
             this.ctmSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.ctmItmFontChange = new System.Windows.Forms.ToolStripMenuItem();
             this.ctmItmBkChange = new System.Windows.Forms.ToolStripMenuItem();
@@ -41,11 +41,11 @@ namespace Welvirex
             this.ctmItmShowAll = new System.Windows.Forms.ToolStripMenuItem();
             this.ctmItmShowFront = new System.Windows.Forms.ToolStripMenuItem();
             this.ctmSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-            this.ctmItmPastTextFmt = new System.Windows.Forms.ToolStripMenuItem();
+            this.ctmItmPasteTextFmt = new System.Windows.Forms.ToolStripMenuItem();
             this.ctmSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.ctmItmDelete = new System.Windows.Forms.ToolStripMenuItem();
-            this.ctmItmDaleteCancel = new System.Windows.Forms.ToolStripMenuItem();
-            this.ctmItmDaleteDo = new System.Windows.Forms.ToolStripMenuItem();
+            this.ctmItmDeleteCancel = new System.Windows.Forms.ToolStripMenuItem();
+            this.ctmItmDeleteDo = new System.Windows.Forms.ToolStripMenuItem();
             this.ctmSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.ctmItmTopMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.timer = new System.Windows.Forms.Timer(this.components);
@@ -81,14 +81,14 @@ namespace Welvirex
             this.ctmMnuRightClick.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ctmItmNewMemo,
             this.ctmSeparator1,
-            this.ctmItmSetArarm,
+            this.ctmItmSetAlarm,
             this.ctmSeparator2,
             this.ctmItmFontChange,
             this.ctmItmBkChange,
             this.ctmItmHideShow,
             this.ctmItmShowFront,
             this.ctmSeparator3,
-            this.ctmItmPastTextFmt,
+            this.ctmItmPasteTextFmt,
             this.ctmSeparator4,
             this.ctmItmDelete,
             this.ctmSeparator5,
@@ -109,12 +109,12 @@ namespace Welvirex
             this.ctmSeparator1.Name = "ctmSeparator1";
             this.ctmSeparator1.Size = new System.Drawing.Size(183, 6);
             // 
-            // ctmItmSetArarm
+            // ctmItmSetAlarm
             // 
-            this.ctmItmSetArarm.Name = "ctmItmSetArarm";
-            this.ctmItmSetArarm.Size = new System.Drawing.Size(186, 22);
-            this.ctmItmSetArarm.Text = "アラームを設定する";
-            this.ctmItmSetArarm.Click += new System.EventHandler(this.CtmItmSetArarm_Click);
+            this.ctmItmSetAlarm.Name = "ctmItmSetAlarm";
+            this.ctmItmSetAlarm.Size = new System.Drawing.Size(186, 22);
+            this.ctmItmSetAlarm.Text = "アラームを設定する";
+            this.ctmItmSetAlarm.Click += new System.EventHandler(this.CtmItmSetAlarm_Click);
             // 
             // ctmSeparator2
             // 
@@ -170,12 +170,12 @@ namespace Welvirex
             this.ctmSeparator3.Name = "ctmSeparator3";
             this.ctmSeparator3.Size = new System.Drawing.Size(183, 6);
             // 
-            // ctmItmPastTextFmt
+            // ctmItmPasteTextFmt
             // 
-            this.ctmItmPastTextFmt.Name = "ctmItmPastTextFmt";
-            this.ctmItmPastTextFmt.Size = new System.Drawing.Size(186, 22);
-            this.ctmItmPastTextFmt.Text = "テキスト形式で貼付ける";
-            this.ctmItmPastTextFmt.Click += new System.EventHandler(this.CtmItmPastTextFmt_Click);
+            this.ctmItmPasteTextFmt.Name = "ctmItmPasteTextFmt";
+            this.ctmItmPasteTextFmt.Size = new System.Drawing.Size(186, 22);
+            this.ctmItmPasteTextFmt.Text = "テキスト形式で貼付ける";
+            this.ctmItmPasteTextFmt.Click += new System.EventHandler(this.CtmItmPasteTextFmt_Click);
             // 
             // ctmSeparator4
             // 
@@ -185,24 +185,24 @@ namespace Welvirex
             // ctmItmDelete
             // 
             this.ctmItmDelete.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ctmItmDaleteCancel,
-            this.ctmItmDaleteDo});
+            this.ctmItmDeleteCancel,
+            this.ctmItmDeleteDo});
             this.ctmItmDelete.Name = "ctmItmDelete";
             this.ctmItmDelete.Size = new System.Drawing.Size(186, 22);
             this.ctmItmDelete.Text = "削除";
             // 
-            // ctmItmDaleteCancel
+            // ctmItmDeleteCancel
             // 
-            this.ctmItmDaleteCancel.Name = "ctmItmDaleteCancel";
-            this.ctmItmDaleteCancel.Size = new System.Drawing.Size(161, 22);
-            this.ctmItmDaleteCancel.Text = "やめる";
+            this.ctmItmDeleteCancel.Name = "ctmItmDeleteCancel";
+            this.ctmItmDeleteCancel.Size = new System.Drawing.Size(161, 22);
+            this.ctmItmDeleteCancel.Text = "やめる";
             // 
-            // ctmItmDaleteDo
+            // ctmItmDeleteDo
             // 
-            this.ctmItmDaleteDo.Name = "ctmItmDaleteDo";
-            this.ctmItmDaleteDo.Size = new System.Drawing.Size(161, 22);
-            this.ctmItmDaleteDo.Text = "このメモを削除する";
-            this.ctmItmDaleteDo.Click += new System.EventHandler(this.CtmItmDaleteDo_Click);
+            this.ctmItmDeleteDo.Name = "ctmItmDeleteDo";
+            this.ctmItmDeleteDo.Size = new System.Drawing.Size(161, 22);
+            this.ctmItmDeleteDo.Text = "このメモを削除する";
+            this.ctmItmDeleteDo.Click += new System.EventHandler(this.CtmItmDeleteDo_Click);
             // 
             // ctmSeparator5
             // 
@@ -268,10 +268,10 @@ namespace Welvirex
 
         private System.Windows.Forms.RichTextBox richTextBox;
         private System.Windows.Forms.ContextMenuStrip ctmMnuRightClick;
-        private System.Windows.Forms.ToolStripMenuItem ctmItmPastTextFmt;
+        private System.Windows.Forms.ToolStripMenuItem ctmItmPasteTextFmt;
         private System.Windows.Forms.ToolStripMenuItem ctmItmFontChange;
         private System.Windows.Forms.ToolStripMenuItem ctmItmDelete;
-        private System.Windows.Forms.ToolStripMenuItem ctmItmSetArarm;
+        private System.Windows.Forms.ToolStripMenuItem ctmItmSetAlarm;
         private System.Windows.Forms.Timer timer;
         private System.Windows.Forms.ToolStripMenuItem ctmItmNewMemo;
         private System.Windows.Forms.ToolStripMenuItem ctmItmBkChange;
@@ -281,8 +281,8 @@ namespace Welvirex
         private System.Windows.Forms.ToolStripSeparator ctmSeparator3;
         private System.Windows.Forms.ToolStripSeparator ctmSeparator4;
         private System.Windows.Forms.ToolStripSeparator ctmSeparator5;
-        private System.Windows.Forms.ToolStripMenuItem ctmItmDaleteCancel;
-        private System.Windows.Forms.ToolStripMenuItem ctmItmDaleteDo;
+        private System.Windows.Forms.ToolStripMenuItem ctmItmDeleteCancel;
+        private System.Windows.Forms.ToolStripMenuItem ctmItmDeleteDo;
         private System.Windows.Forms.ToolStripMenuItem ctmItmHideShow;
         private System.Windows.Forms.ToolStripMenuItem ctmItmHideThis;
         private System.Windows.Forms.ToolStripMenuItem ctmItmShowAll;

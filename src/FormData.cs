@@ -701,7 +701,7 @@ namespace Welvirex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CtmItmSetArarm_Click(object sender, EventArgs e)
+        private void CtmItmSetAlarm_Click(object sender, EventArgs e)
         {
             AlarmDlgShowAndSet();
         }
@@ -721,7 +721,7 @@ namespace Welvirex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CtmItmPastTextFmt_Click(object sender, EventArgs e)
+        private void CtmItmPasteTextFmt_Click(object sender, EventArgs e)
         {
             richTextBox.Paste(DataFormats.GetFormat(DataFormats.Text));
         }
@@ -767,7 +767,7 @@ namespace Welvirex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CtmItmDaleteDo_Click(object sender, EventArgs e)
+        private void CtmItmDeleteDo_Click(object sender, EventArgs e)
         {
             DeleteThis();
             Dispose();
@@ -1000,9 +1000,9 @@ namespace Welvirex
                 else
                 {
                     //次回アラームまでの秒数でタイマーを設定
-                    double secound = double.Parse(f.StrIntrval);
+                    double second = double.Parse(f.StrIntrval);
                     Random r = new Random();
-                    TimerSetOn((secound * 1000) + r.Next(0, 1000));
+                    TimerSetOn((second * 1000) + r.Next(0, 1000));
                     // A "W" at character 7 of StrDate marks a weekly alarm, stored as type "2".
                     // Anything else is stored as type "1" for a fixed date. StrDate fills
                     // characters 51 onward.

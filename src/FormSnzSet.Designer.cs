@@ -23,7 +23,7 @@ namespace Welvirex
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormSnzSet));
             this.btnSetSnooze = new System.Windows.Forms.Button();
             this.cmbSnzTime = new System.Windows.Forms.ComboBox();
-            this.btnSetArarm = new System.Windows.Forms.Button();
+            this.btnSetAlarm = new System.Windows.Forms.Button();
             this.btnThisClose = new System.Windows.Forms.Button();
             this.lineAlmOn = new System.Windows.Forms.Label();
             this.btnDelThis = new System.Windows.Forms.Button();
@@ -54,17 +54,17 @@ namespace Welvirex
             this.cmbSnzTime.Size = new System.Drawing.Size(106, 28);
             this.cmbSnzTime.TabIndex = 1;
             // 
-            // btnSetArarm
+            // btnSetAlarm
             // 
-            this.btnSetArarm.Font = new System.Drawing.Font("Yu Gothic UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.btnSetArarm.Location = new System.Drawing.Point(6, 7);
-            this.btnSetArarm.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.btnSetArarm.Name = "btnSetArarm";
-            this.btnSetArarm.Size = new System.Drawing.Size(106, 31);
-            this.btnSetArarm.TabIndex = 2;
-            this.btnSetArarm.Text = "アラーム設定画面へ";
-            this.btnSetArarm.UseVisualStyleBackColor = true;
-            this.btnSetArarm.Click += new System.EventHandler(this.btnSetArarm_Click);
+            this.btnSetAlarm.Font = new System.Drawing.Font("Yu Gothic UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.btnSetAlarm.Location = new System.Drawing.Point(6, 7);
+            this.btnSetAlarm.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.btnSetAlarm.Name = "btnSetAlarm";
+            this.btnSetAlarm.Size = new System.Drawing.Size(106, 31);
+            this.btnSetAlarm.TabIndex = 2;
+            this.btnSetAlarm.Text = "アラーム設定画面へ";
+            this.btnSetAlarm.UseVisualStyleBackColor = true;
+            this.btnSetAlarm.Click += new System.EventHandler(this.btnSetAlarm_Click);
             // 
             // btnThisClose
             // 
@@ -106,7 +106,7 @@ namespace Welvirex
             this.ClientSize = new System.Drawing.Size(235, 113);
             this.Controls.Add(this.btnDelThis);
             this.Controls.Add(this.btnThisClose);
-            this.Controls.Add(this.btnSetArarm);
+            this.Controls.Add(this.btnSetAlarm);
             this.Controls.Add(this.cmbSnzTime);
             this.Controls.Add(this.btnSetSnooze);
             this.Controls.Add(this.lineAlmOn);
@@ -125,7 +125,7 @@ namespace Welvirex
 
         private System.Windows.Forms.Button btnSetSnooze;
         private System.Windows.Forms.ComboBox cmbSnzTime;
-        private System.Windows.Forms.Button btnSetArarm;
+        private System.Windows.Forms.Button btnSetAlarm;
         private System.Windows.Forms.Button btnThisClose;
         private System.Windows.Forms.Label lineAlmOn;
         private System.Windows.Forms.Button btnDelThis;

@@ -93,7 +93,7 @@ namespace Welvirex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btnSetArarm_Click(object sender, EventArgs e)
+        private void btnSetAlarm_Click(object sender, EventArgs e)
         {
             // A return of -1 asks the caller to open the alarm settings.
             this.SnzScnd = -1;

@@ -255,7 +255,7 @@ namespace Welvirex.Tests
             FormData note = StartWithNote();
             Clipboard.SetText("pasted plain");
 
-            Click(note, "ctmItmPastTextFmt");
+            Click(note, "ctmItmPasteTextFmt");
 
             Assert.Contains("pasted plain", Rtb(note).Text);
         }
@@ -265,7 +265,7 @@ namespace Welvirex.Tests
         {
             FormData note = StartWithNote();
 
-            Click(note, "ctmItmDaleteDo");
+            Click(note, "ctmItmDeleteDo");
 
             Assert.True(note.IsDisposed);
             Assert.Empty(NoteFiles());
@@ -295,7 +295,7 @@ namespace Welvirex.Tests
                 Click(f, "btnSaveClose");
             });
 
-            Click(note, "ctmItmSetArarm");
+            Click(note, "ctmItmSetAlarm");
 
             Assert.Equal("21111111W0730", ((string)note.Tag).Substring(50, 13));
             Assert.Equal(new[] { (string)note.Tag }, NoteFiles());

@@ -102,7 +102,7 @@ namespace Welvirex.Tests
                 Field<DateTimePicker>(f, "dateTimePicker1").Value = Field<DateTimePicker>(f, "dateTimePicker2").Value = yearOn;
                 Click(f, "btnSaveClose");
             });
-            Click(note, "ctmItmSetArarm");
+            Click(note, "ctmItmSetAlarm");
             Assert.Equal(Once(yearOn), ((string)note.Tag).Substring(50, 13));
             Assert.Equal(int.MaxValue, timer.Interval);
         }
@@ -147,7 +147,7 @@ namespace Welvirex.Tests
                 Click(f, "btnSaveClose");
             });
 
-            Click(note, "ctmItmSetArarm");
+            Click(note, "ctmItmSetAlarm");
             Assert.InRange(at, DateTime.Now.AddMinutes(9), DateTime.Now.AddMinutes(10));
             Assert.Equal(Once(at), ((string)note.Tag).Substring(50, 13));
             Assert.InRange(AlarmTimer(note).Interval, 540000, 601000);
@@ -157,7 +157,7 @@ namespace Welvirex.Tests
                 Field<RadioButton>(f, "rdbNothing").PerformClick();
                 Click(f, "btnSaveClose");
             });
-            Click(note, "ctmItmSetArarm");
+            Click(note, "ctmItmSetAlarm");
             Assert.Equal("0000000000000", ((string)note.Tag).Substring(50, 13));
             Assert.Equal(new[] { (string)note.Tag }, NoteFiles());
             Assert.False(Field<TextBox>(note, "lineAlmOn").Visible);
@@ -183,7 +183,7 @@ namespace Welvirex.Tests
         {
             FormData note = Ring(Once(DateTime.Now));
             bool opened = false;
-            Answer("FormSnzSet", f => Click(f, "btnSetArarm"));
+            Answer("FormSnzSet", f => Click(f, "btnSetAlarm"));
             Answer("FormArmSet", f =>
             {
                 opened = true;
