@@ -73,7 +73,7 @@ namespace Welvirex
             this.cmbHowManyMin.SelectedIndex = 0;            
         }
 
-        private void FormTimSet_Shown(object sender, EventArgs e)
+        private void FormArmSet_Shown(object sender, EventArgs e)
         {
             Width = 345;
             Height = 200;
@@ -89,14 +89,14 @@ namespace Welvirex
             // Owner must be a FormData whose Tag is a string of at least 63 characters; index 50
             // holds the mode flag read below ("0", "1" or "2"). Any other flag leaves the pickers
             // and radio buttons as they were.
-            string cOrN = this.strTag.Substring(50, 1);
+            string almKind = this.strTag.Substring(50, 1);
 
-            if (cOrN == "0")
+            if (almKind == "0")
             {
                 this.rdbOnlyOne.Checked = true;
                 this.grbWeekDay.Enabled = false;
             }
-            else if (cOrN == "1")
+            else if (almKind == "1")
             {
                 string tmpFormat = "yyyyMMddHHmmss";
                 // In mode "1", the 12 characters from index 51 are yyyyMMddHHmm. "00" is appended
@@ -109,7 +109,7 @@ namespace Welvirex
                 this.rdbOnlyOne.Checked = true;
                 this.grbWeekDay.Enabled = false;
             }
-            else if (cOrN == "2")
+            else if (almKind == "2")
             {
                 // In mode "2", characters 51..57 are one "1"/"0" flag per checkbox ckbWd1..ckbWd7,
                 // in that order. This is the same order that btnSaveClose_Click writes them in.
@@ -180,7 +180,7 @@ namespace Welvirex
                     this.StrDate += "W";
                     this.StrDate += this.dateTimePicker2.Value.ToString("HHmm");
 
-                    // The leading "2" matches the mode flag read in FormTimSet_Shown, so the
+                    // The leading "2" matches the mode flag read in FormArmSet_Shown, so the
                     // string passed here has the same flag-then-data shape as the Tag.
                     double secndNxtTmng = FormMain.GetSecndToNextDayOfWeek("2" + this.StrDate);
                     this.StrIntrval = secndNxtTmng.ToString();
@@ -215,7 +215,7 @@ namespace Welvirex
             }
             else if (this.rdbSlctWd.Checked == true)
             {
-                // The label is sized and placed over dateTimePicker1 in FormTimSet_Shown, so in
+                // The label is sized and placed over dateTimePicker1 in FormArmSet_Shown, so in
                 // weekday mode it covers the date, which that mode does not use.
                 this.labClndrHide.Visible = true;
             }
@@ -726,7 +726,7 @@ namespace Welvirex
             this.Name = "FormArmSet";
             this.ShowInTaskbar = false;
             this.Text = "Welvirex";
-            this.Shown += new System.EventHandler(this.FormTimSet_Shown);
+            this.Shown += new System.EventHandler(this.FormArmSet_Shown);
             this.gpbInterval.ResumeLayout(false);
             this.gpbInterval.PerformLayout();
             this.grbWeekDay.ResumeLayout(false);
