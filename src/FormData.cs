@@ -966,13 +966,12 @@ namespace Welvirex
         /// <summary>
         /// アラームの次回分を設定
         /// </summary>
-        /// <param name="valSecond">時間</param>
-        private void TimerSetOn(double valSecond)
+        /// <param name="valMilliSecond">時間（ミリ秒）</param>
+        private void TimerSetOn(double valMilliSecond)
         {
-            // The interval is in milliseconds even though the parameter is named for seconds.
-            // Every caller multiplies by 1000. A timer holds at most int.MaxValue ms (about
-            // 24.8 days); a later one-time alarm is set on again by Timer_Tick.
-            timer.Interval = (int)Math.Min(valSecond, int.MaxValue);
+            // A timer holds at most int.MaxValue ms (about 24.8 days); a later one-time alarm is
+            // set on again by Timer_Tick.
+            timer.Interval = (int)Math.Min(valMilliSecond, int.MaxValue);
             timer.Enabled = true;
             // The thin black strip along the bottom edge of the note shows that an alarm is
             // pending.
