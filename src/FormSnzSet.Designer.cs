@@ -25,7 +25,7 @@ namespace Welvirex
             this.cmbSnzTime = new System.Windows.Forms.ComboBox();
             this.btnSetAlarm = new System.Windows.Forms.Button();
             this.btnThisClose = new System.Windows.Forms.Button();
-            this.lineAlmOn = new System.Windows.Forms.Label();
+            this.labSnzFrame = new System.Windows.Forms.Label();
             this.btnDelThis = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -78,13 +78,13 @@ namespace Welvirex
             this.btnThisClose.UseVisualStyleBackColor = true;
             this.btnThisClose.Click += new System.EventHandler(this.btnThisClose_Click);
             // 
-            // lineAlmOn
+            // labSnzFrame
             // 
-            this.lineAlmOn.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lineAlmOn.Location = new System.Drawing.Point(115, 11);
-            this.lineAlmOn.Name = "lineAlmOn";
-            this.lineAlmOn.Size = new System.Drawing.Size(113, 94);
-            this.lineAlmOn.TabIndex = 4;
+            this.labSnzFrame.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.labSnzFrame.Location = new System.Drawing.Point(115, 11);
+            this.labSnzFrame.Name = "labSnzFrame";
+            this.labSnzFrame.Size = new System.Drawing.Size(113, 94);
+            this.labSnzFrame.TabIndex = 4;
             // 
             // btnDelThis
             // 
@@ -109,7 +109,7 @@ namespace Welvirex
             this.Controls.Add(this.btnSetAlarm);
             this.Controls.Add(this.cmbSnzTime);
             this.Controls.Add(this.btnSetSnooze);
-            this.Controls.Add(this.lineAlmOn);
+            this.Controls.Add(this.labSnzFrame);
             this.Font = new System.Drawing.Font("Yu Gothic UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -127,7 +127,7 @@ namespace Welvirex
         private System.Windows.Forms.ComboBox cmbSnzTime;
         private System.Windows.Forms.Button btnSetAlarm;
         private System.Windows.Forms.Button btnThisClose;
-        private System.Windows.Forms.Label lineAlmOn;
+        private System.Windows.Forms.Label labSnzFrame;
         private System.Windows.Forms.Button btnDelThis;
     }
 }
