@@ -85,7 +85,7 @@ namespace Welvirex
             this.labClndrHide.Location = this.dateTimePicker1.Location;
             this.labClndrHide.Visible = false;
 
-            this.strTag = (string)((FormData)Owner).Tag;
+            this.strTag = (string)Owner.Tag;
             // Owner must be a FormData whose Tag is a string of at least 63 characters; index 50
             // holds the mode flag read below ("0", "1" or "2"). Any other flag leaves the pickers
             // and radio buttons as they were.
@@ -98,11 +98,10 @@ namespace Welvirex
             }
             else if (almKind == "1")
             {
-                string tmpFormat = "yyyyMMddHHmmss";
                 // In mode "1", the 12 characters from index 51 are yyyyMMddHHmm. "00" is appended
                 // so the result parses with whole seconds; a malformed slice throws
                 // FormatException.
-                DateTime tm = DateTime.ParseExact(this.strTag.Substring(51, 12) + "00", tmpFormat, null);
+                DateTime tm = DateTime.ParseExact(this.strTag.Substring(51, 12) + "00", "yyyyMMddHHmmss", null);
                 this.dateTimePicker1.Value = tm;
                 this.dateTimePicker2.Value = tm;
 
@@ -116,13 +115,12 @@ namespace Welvirex
                 for (byte i = 1; i <= 7; i++)
                 {
                     Control[] cnl = this.Controls.Find("ckbWd" + i.ToString(), true);
-                    ((CheckBox)cnl[0]).Checked = (this.strTag.Substring(50 + i, 1) == "1" ? true : false);
+                    ((CheckBox)cnl[0]).Checked = this.strTag.Substring(50 + i, 1) == "1";
                 }
 
-                string tmpFormat = "HHmmss";
                 // The HHmm at index 59 is read with no date, so ParseExact puts today's date on
                 // it. Only the time part matters for dateTimePicker2.
-                DateTime tm = DateTime.ParseExact(this.strTag.Substring(59, 4) + "00", tmpFormat, null);
+                DateTime tm = DateTime.ParseExact(this.strTag.Substring(59, 4) + "00", "HHmmss", null);
                 this.dateTimePicker2.Value = tm;
 
                 this.rdbSlctWd.Checked = true;
@@ -167,8 +165,7 @@ namespace Welvirex
                 for (byte i = 1; i <= 7; i++)
                 {
                     Control[] cnl = this.Controls.Find("ckbWd" + i.ToString(), true);
-                    string sw = ((CheckBox)cnl[0]).Checked ? "1" : "0";
-                    this.StrDate += sw;
+                    this.StrDate += ((CheckBox)cnl[0]).Checked ? "1" : "0";
                 }
 
                 if (this.StrDate == "0000000")
@@ -182,8 +179,7 @@ namespace Welvirex
 
                     // The leading "2" matches the mode flag read in FormArmSet_Shown, so the
                     // string passed here has the same flag-then-data shape as the Tag.
-                    double secndNxtTmng = FormMain.GetSecndToNextDayOfWeek("2" + this.StrDate);
-                    this.StrIntrval = secndNxtTmng.ToString();
+                    this.StrIntrval = FormMain.GetSecndToNextDayOfWeek("2" + this.StrDate).ToString();
 
                     this.Close();
                 }
@@ -272,9 +268,7 @@ namespace Welvirex
         private DateTime setedDateTime()
         {
             this.StrDate = this.dateTimePicker1.Value.ToString("yyyyMMdd") + this.dateTimePicker2.Value.ToString("HHmm");
-            string tmpFormat = "yyyyMMddHHmmss";
-            DateTime dt = DateTime.ParseExact(this.StrDate + "00", tmpFormat, null);
-            return dt;
+            return DateTime.ParseExact(this.StrDate + "00", "yyyyMMddHHmmss", null);
         }
 
         private void MsgboxShow(string msg)
