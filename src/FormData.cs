@@ -132,7 +132,7 @@ namespace Welvirex
                     //保存されたメモの読み込み
                     ingRtfLoad = true;
 
-                    richTextBox.LoadFile(_mForm.saveFldr + "\\hatt" + (string)Tag, RichTextBoxStreamType.RichText);
+                    richTextBox.LoadFile(_mForm.saveFldr + "\\hatt" + tag, RichTextBoxStreamType.RichText);
                     ingRtfLoad = false;
                     // Characters 39-41 of the tag hold the zoom times ten, so "015" restores a
                     // ZoomFactor of 1.5.
@@ -151,11 +151,9 @@ namespace Welvirex
                     // 指定の日時の場合
                     if (tag[50] == '1')
                     {
-                        // yyyyMMddHHmmss
-                        string fmt = "yyyyMMddHHmmss";
                         // Characters 51-62 hold yyyyMMddHHmm. Seconds are appended as "00" to
                         // complete the format.
-                        DateTime dt = DateTime.ParseExact(tag.Substring(51, 12) + "00", fmt, null);
+                        DateTime dt = DateTime.ParseExact(tag.Substring(51, 12) + "00", "yyyyMMddHHmmss", null);
                         double second = (dt - DateTime.Now).TotalSeconds;
                         //指定時刻まで1分以上ある場合
                         if (second >= 60)
@@ -284,7 +282,7 @@ namespace Welvirex
                 if (flgFirstClick == false)
                 {
                     // 左クリックしたときの座標の保存
-                    valFirstClick = richTextBox.GetCharIndexFromPosition(e.Location); ;
+                    valFirstClick = richTextBox.GetCharIndexFromPosition(e.Location);
                     // Without Ctrl, a left press sets the anchor of a manual selection, which
                     // MouseMove extends while the button is held. The anchor is taken only once
                     // per activation, because Deactivate resets flgFirstClick.
@@ -471,8 +469,7 @@ namespace Welvirex
                 else
                 {
                     flgCancelContMenuShow = false;
-                    Point point = Cursor.Position;
-                    ctmMnuRightClick.Show(point);
+                    ctmMnuRightClick.Show(Cursor.Position);
                 }
             }
             else if ((e.Button & MouseButtons.Left) == MouseButtons.Left &&
@@ -911,9 +908,8 @@ namespace Welvirex
                 return;
             }
 
-            Form[] frms = OwnedForms;
             //開いていたら閉じる。
-            foreach (Form frm in frms) frm.Dispose();
+            foreach (Form frm in OwnedForms) frm.Dispose();
             ctmMnuRightClick.Close();
 
             _mForm.ingPupOrDlg = true;
@@ -1027,8 +1023,7 @@ namespace Welvirex
             // FormClosingでのキャンセルを抑止
             flgCancelDctvtEvnt = true;
 
-            string tag = (string)Tag;
-            _mForm.DeleteMemoFile(tag);
+            _mForm.DeleteMemoFile((string)Tag);
 
             Close();
             flgCancelDctvtEvnt = false;
@@ -1068,10 +1063,9 @@ namespace Welvirex
             // タグの取得
             string tag = (string)Tag;
             //既存メモの上書きする（rtfのみ
-            string fName = "hatt" + tag;
             // Overwrites the note's file under its current tag name. It runs on every text change
             // that is not part of a load.
-            richTextBox.SaveFile(_mForm.saveFldr + "\\" + fName, RichTextBoxStreamType.RichText);
+            richTextBox.SaveFile(_mForm.saveFldr + "\\hatt" + tag, RichTextBoxStreamType.RichText);
         }
 
         /// <summary>
