@@ -482,7 +482,7 @@ namespace Welvirex
                 richTextBox.BackColor = ColorTranslator.FromOle(_mForm.slctBkColor[cntBkColor]);
 
                 cntBkColor++;
-                if (cntBkColor == 16) cntBkColor = 0;
+                if (cntBkColor == _mForm.slctBkColor.Length) cntBkColor = 0;
 
                 richTextBox.SelectionLength = 0;
             }
